@@ -10,7 +10,7 @@ public class DinoPlay_BossController : MonoBehaviour
 	public DinoPlay_BossController_Effect bossControllerEffect;
 
 	[Header("Attack")]
-	public float attackRange = 4f;
+	public float attackRange = 5f;
 	public float attackDelay = 2f;
 	public float dieDelay = 2f;
 

@@ -28,9 +28,9 @@ public static class StaticDinoPlay_CharacterAttackController
 public class DinoPlay_CharacterAttackController : MonoBehaviour
 {
 	[Header("Attack Range")]
-	public float attackRange = 3f;
+	public float attackRange = 4f;
 	public float attackAngle = 60f;
-	public float growlRange = 6f;
+	public float growlRange = 8f;
 
 	void Start()
 	{

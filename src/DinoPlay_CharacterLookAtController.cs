@@ -4,7 +4,7 @@ using System.Linq;
 public class DinoPlay_CharacterLookAtController : MonoBehaviour
 {
 	[Header("Look At Range")]
-	public float lookAtRange = 6f;
+	public float lookAtRange = 8f;
 
 	/// <summary>
 	/// Turns about the character's up axis to face the nearest enemy or boss in range; with none in

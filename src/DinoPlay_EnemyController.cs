@@ -10,7 +10,7 @@ public class DinoPlay_EnemyController : MonoBehaviour
 	public DinoPlay_EnemyController_Effect enemyControllerEffect;
 
 	[Header("Attack")]
-	public float attackRange = 3f;
+	public float attackRange = 4f;
 	public float attackDelay = 2f;
 	public float dieDelay = 2f;
 

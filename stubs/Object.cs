@@ -12,7 +12,7 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name { get; set; } = "";
+		public virtual string name { get; set; } = "";
 		internal bool destroyed;
 
 		// As in Unity, a destroyed object compares equal to null.
@@ -72,6 +72,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
+		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 
 		internal virtual Component CloneComponent() => (Component)MemberwiseClone();
