@@ -53,10 +53,10 @@ public static class Program
 		Console.WriteLine("Joystick forward for a second: character at " + play.character.transform.position + ", stopped by the enemy in front");
 
 		while (play.enemy != null && !StaticStatus_Mission.NowMission.isGameEnd)
-			Attack(play, play.enemy.transform);
+			Attack(play);
 		Console.WriteLine($"Enemy down: gold {StaticStatus_Game.nowGold}, level {StaticStatus_Player.NowPlayer.nowLevel}, EXP {StaticStatus_Player.NowPlayer.nowExp}/{StaticStatus_Player.NowPlayer.maxExp}");
 		while (!StaticStatus_Mission.NowMission.isGameEnd)
-			Attack(play, play.boss.transform);
+			Attack(play);
 		Console.WriteLine($"Boss down: gems {StaticStatus_Game.nowGem}, Mission_1 cleared {StaticStatus_Mission.Mission_1.isCleared}");
 		Driver.Run(10);
 		Console.WriteLine("Loaded level: " + Application.loadedLevelName);
@@ -65,7 +65,7 @@ public static class Program
 
 	/// <summary>The attack button, then what the animator does: the attack clip with its event,
 	/// and the fade back to idle.</summary>
-	static void Attack(Scene.Play play, Transform target)
+	public static void Attack(Scene.Play play)
 	{
 		play.character.AttackButton();
 		play.character.myAnimator.Play("Attack", 0);

@@ -75,7 +75,7 @@ namespace UnityEngine
 		/// <summary>Holds a key down for the next frame.</summary>
 		public static void PressKey(KeyCode key) => keysDown.Add(key);
 
-		/// <summary>Clears every object, the time, the input and PlayerPrefs.</summary>
+		/// <summary>Clears every object, the time, the input, PlayerPrefs and the scene loaded.</summary>
 		public static void Reset()
 		{
 			foreach (GameObject go in GameObject.all)
@@ -93,6 +93,7 @@ namespace UnityEngine
 			Time.deltaTime = 0;
 			Time.frameCount = 0;
 			PlayerPrefs.DeleteAll();
+			Application.loadedLevelName = Application.openedURL = "";
 			Random.Reset();
 		}
 

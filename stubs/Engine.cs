@@ -28,9 +28,9 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName { get; private set; } = "";
+		public static string loadedLevelName { get; internal set; } = "";
 		/// <summary>Not Unity API: the last URL that OpenURL was asked to open.</summary>
-		public static string openedURL { get; private set; } = "";
+		public static string openedURL { get; internal set; } = "";
 
 		public static void OpenURL(string url)
 		{
