@@ -31,7 +31,6 @@ public class PlayTests
 	[Fact]
 	public void Movement_TurnsTowardsTheStickAndLeansToTheSlope()
 	{
-		StaticStatus_Player.NowPlayer.nowCharacterIndex = 1;
 		Scene.Play play = Game.NewRun(Game.far, Game.far);
 		StaticStatus_Player.NowPlayer.nowCharacterIndex = 1;
 		Driver.Frame();
@@ -69,7 +68,7 @@ public class PlayTests
 		Assert.Single(Game.Copies(play.boss, "Damage_text"));
 
 		play.enemy.transform.position = new Vector3(3, 0, 0);
-		play.boss.transform.position = Game.far;
+		play.boss.transform.position = new Vector3(-5, 0, 0);
 		play.character.AttackButton();
 		Assert.Equal(1f, play.character.transform.forward.x, 3);
 	}
@@ -227,6 +226,9 @@ public class PlayTests
 		stageClear.SetActive(true);
 		Driver.Frame();
 		var footStep = play.footStep;
+		footStep.PlayFootStep();
+		Assert.Equal(1, Game.Count("One shot audio"));
+		Driver.Frame();
 		int played = 0;
 		for (int i = 0; i < 5; i++)
 		{
