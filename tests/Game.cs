@@ -50,7 +50,7 @@ static class Game
 
 	public static readonly Vector3 far = new Vector3(50, 0, 50);
 
-	/// <summary>The texts of the live copies of a template named name under go.</summary>
+	/// <summary>The texts of the live copies of the template called name below the given component.</summary>
 	public static string[] Copies(Component under, string name) =>
 		UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.name == name + "(Clone)" && IsUnder(t.transform, under.transform)).Select(t => t.text).ToArray();
 
