@@ -14,6 +14,9 @@ public class DinoPlay_BossController : MonoBehaviour
 	public float attackDelay = 2f;
 	public float dieDelay = 2f;
 
+	[Header("Reward")]
+	public double gemReward = 1;
+
 	[Tooltip("Normal Variable")]
 	private int level;
 	private double HP;
@@ -75,6 +78,7 @@ public class DinoPlay_BossController : MonoBehaviour
 		isDie = true;
 		bossControllerEffect.DieEffect();
 
+		StaticStatus_Game.valueGemReward = gemReward;
 		StaticStatus_Game.nowGem += StaticStatus_Game.valueGemReward;
 		double exp = DinoEquationFormula.DF_Enemy.EXP(level);
 		bossControllerEffect.ShowRewardEffect("Gem", StaticStatus_Game.valueGemReward + "", exp + "");

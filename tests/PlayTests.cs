@@ -123,10 +123,12 @@ public class PlayTests
 	{
 		Scene.Play play = Game.NewRun(Game.far, front);
 		StaticStatus_Mission.NowMission.missionNumber = 2;
+		Utility_BuyItem.BuyGemPack("pack_6");
 		Driver.Frame();
 		Program.Attack(play);
 		Program.Attack(play);
-		Assert.Equal((1.0, 5.0), (StaticStatus_Game.nowGem, StaticStatus_Player.NowPlayer.nowExp));
+		Assert.Equal((7001.0, 5.0), (StaticStatus_Game.nowGem, StaticStatus_Player.NowPlayer.nowExp));
+		Assert.Equal("+1", play.boss.transform.GetChild(0).GetChild(0).GetChild(0).GetComponent<UnityEngine.UI.Text>().text);
 		Assert.True(StaticStatus_Mission.Mission_2.isCleared && !StaticStatus_Mission.Mission_1.isCleared);
 		Assert.True(StaticStatus_Mission.NowMission.isWaitStageClear);
 
