@@ -142,9 +142,9 @@ public class DinoPlay_CharacterController : MonoBehaviour {
 			return;
 		}
 		if (myAnimator.GetCurrentAnimatorStateInfo(0).IsName ("Run")) {
-			modelCharacter.transform.localPosition = Vector3.Lerp (modelCharacter.transform.localPosition, new Vector3 (0, 0.7f, 0), Time.fixedTime * 0.2f);
+			modelCharacter.transform.localPosition = Vector3.Lerp (modelCharacter.transform.localPosition, new Vector3 (0, 0.7f, 0), Time.fixedDeltaTime * 10f);
 		} else {
-			modelCharacter.transform.localPosition = Vector3.Lerp (modelCharacter.transform.localPosition, new Vector3 (0, 0, 0), Time.fixedTime * 0.2f);
+			modelCharacter.transform.localPosition = Vector3.Lerp (modelCharacter.transform.localPosition, new Vector3 (0, 0, 0), Time.fixedDeltaTime * 10f);
 		}
 	}
 	// END Check Character 2 Anime Is Flying ==============================================================

@@ -48,6 +48,11 @@ public class PlayTests
 		ground.center = play.character.transform.position - slope * 1000;
 		Driver.Run(1);
 		Assert.InRange(Vector3.Angle(play.character.transform.up, slope), 0, 12);
+
+		Driver.Run(4);
+		play.character.myAnimator.Play("Run", 0);
+		Driver.Frame();
+		Assert.InRange(play.character.myAnimator.transform.parent.localPosition.y, 0.01f, 0.5f);
 	}
 
 	[Fact]
