@@ -62,8 +62,7 @@ public class Utility_BuyItem : MonoBehaviour {
 	public static void BuyGoldPack(string pack){
 		// Gems are taken before the pack is checked, so an unknown name takes 0 gems and grants no
 		// gold.
-		int valueTajAssNa = CheckPriceGold(pack);
-		StaticStatus_Game.nowGem -= valueTajAssNa;
+		StaticStatus_Game.nowGem -= CheckPriceGold(pack);
 
 		if(pack == "moreGold_pack1"){
 			// The reward is based on the per-enemy gold at the player's level. At level 10 that is
