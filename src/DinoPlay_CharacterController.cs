@@ -170,7 +170,6 @@ public class DinoPlay_CharacterController : MonoBehaviour {
 	// END Check Using Skill Character link to Delay Attack
 
 	float CheckEnemyFrontPlayer(float value) {
-		float speedAndCheckEnemyFront = value;
 		RaycastHit hit;
 		// Side rays at ±55 degrees are cast only when the straight ray hits nothing. Any non-enemy
 		// object in front skips them.

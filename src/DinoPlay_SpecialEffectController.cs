@@ -151,7 +151,7 @@ public class DinoPlay_SpecialEffectController : MonoBehaviour
 	IEnumerator LoadScene(string sceneName)
 	{
 		// Requires a Fading component on this GameObject.
-		float waitTime = gameObject.GetComponent<Fading>().BeginFade(+1);
+		gameObject.GetComponent<Fading>().BeginFade(+1);
 		yield return new WaitForSeconds(0.8f);
 		Application.LoadLevel(sceneName);
 	}
