@@ -18,7 +18,7 @@ public class DinoHome_GoldGemBuyEffectController : MonoBehaviour {
 
         // A copy of the inactive template under the same parent, so each change gets its own
         // effect.
-        GameObject temp = (GameObject) Instantiate(miniGemEffect, miniGemEffect.transform.position, miniGemEffect.transform.rotation);
+        GameObject temp = Instantiate(miniGemEffect, miniGemEffect.transform.position, miniGemEffect.transform.rotation);
         temp.transform.SetParent(miniGemEffect.transform.parent);
         temp.transform.localPosition = miniGemEffect.transform.localPosition;
         temp.SetActive(true);

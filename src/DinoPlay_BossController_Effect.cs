@@ -67,7 +67,7 @@ public class DinoPlay_BossController_Effect : MonoBehaviour {
 	{
 		// Copies the inactive template under the same parent so each hit gets its own floating
 		// text, removed after two seconds.
-		GameObject temp = (GameObject) Instantiate (damage_text, damage_text.transform.position, damage_text.transform.rotation);
+		GameObject temp = Instantiate (damage_text, damage_text.transform.position, damage_text.transform.rotation);
 		temp.transform.SetParent(damage_text.transform.parent);
 		temp.transform.localPosition = damage_text.transform.localPosition;
 		temp.transform.localRotation = damage_text.transform.localRotation;

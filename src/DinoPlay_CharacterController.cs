@@ -88,7 +88,7 @@ public class DinoPlay_CharacterController : MonoBehaviour {
 	void ChangeModelByCharacterIndex() {
 		// Assumes the object has at least two children, with the old model at index 1.
 		Destroy (gameObject.transform.GetChild (1).gameObject);
-		GameObject newModelCharacter = Instantiate (allCharacter [StaticStatus_Player.NowPlayer.nowCharacterIndex], transform.position, transform.rotation) as GameObject;
+		GameObject newModelCharacter = Instantiate (allCharacter [StaticStatus_Player.NowPlayer.nowCharacterIndex], transform.position, transform.rotation);
 		newModelCharacter.transform.SetParent (gameObject.transform);
 		if (StaticStatus_Player.NowPlayer.nowCharacterIndex == 1) { // Local Position: For Character 1
 			newModelCharacter.transform.GetChild (0).localPosition = new Vector3 (-0.04f, -0.54f, -0.28f);

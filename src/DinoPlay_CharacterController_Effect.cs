@@ -38,7 +38,7 @@ public class DinoPlay_CharacterController_Effect : MonoBehaviour
 
 		// Unlike the enemy version, local rotation is not copied, so the clone keeps the
 		// template's world rotation set at creation.
-		GameObject temp = (GameObject) Instantiate (Damage_text, Damage_text.transform.position, Damage_text.transform.rotation);
+		GameObject temp = Instantiate (Damage_text, Damage_text.transform.position, Damage_text.transform.rotation);
 		temp.transform.SetParent(Damage_text.transform.parent);
 		temp.transform.localPosition = Damage_text.transform.localPosition;
 		temp.GetComponent<Text>().text = dmg;
@@ -54,7 +54,7 @@ public class DinoPlay_CharacterController_Effect : MonoBehaviour
 	{
 		AudioSource.PlayClipAtPoint(evole_sound, this.transform.position, 0.7f);
 
-		GameObject temp = (GameObject) Instantiate (LevelUp_text, LevelUp_text.transform.position, LevelUp_text.transform.rotation);
+		GameObject temp = Instantiate (LevelUp_text, LevelUp_text.transform.position, LevelUp_text.transform.rotation);
 		temp.transform.SetParent(LevelUp_text.transform.parent);
 		temp.transform.localPosition = LevelUp_text.transform.localPosition;
 		temp.SetActive(true);
@@ -62,7 +62,7 @@ public class DinoPlay_CharacterController_Effect : MonoBehaviour
 		Destroy(temp,2);
 
 		// Scale is copied because reparenting can change the clone's local scale.
-		GameObject effectUp = (GameObject) Instantiate (LevelUpEffect, LevelUpEffect.transform.position, LevelUpEffect.transform.rotation);
+		GameObject effectUp = Instantiate (LevelUpEffect, LevelUpEffect.transform.position, LevelUpEffect.transform.rotation);
 		effectUp.transform.SetParent(LevelUpEffect.transform.parent);
 		effectUp.transform.localScale = LevelUpEffect.transform.localScale;
 		effectUp.SetActive(true);
@@ -88,7 +88,7 @@ public class DinoPlay_CharacterController_Effect : MonoBehaviour
 	{
 		AudioSource.PlayClipAtPoint(dieBlood_sound, this.transform.position);
 		StaticDinoPlay_CameraEffect.KillEnemyShake();
-		GameObject tempDie = (GameObject) Instantiate( DieBloodEffect, this.transform.position, this.transform.rotation );
+		GameObject tempDie = Instantiate( DieBloodEffect, this.transform.position, this.transform.rotation );
 		Destroy(tempDie,2);
 	}
 

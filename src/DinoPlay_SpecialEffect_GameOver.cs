@@ -28,7 +28,7 @@ public class DinoPlay_SpecialEffect_GameOver : MonoBehaviour {
 		Destroy(gameObject.transform.GetChild(3).gameObject);
 
 		// nowCharacterIndex must be within allCharacter's bounds.
-		GameObject temp = (GameObject)Instantiate(allCharacter[StaticStatus_Player.NowPlayer.nowCharacterIndex], transform.position, transform.rotation);
+		GameObject temp = Instantiate(allCharacter[StaticStatus_Player.NowPlayer.nowCharacterIndex], transform.position, transform.rotation);
 		temp.transform.SetParent(gameObject.transform);
 
 		// The Animator must sit on the character prefab's first child.
