@@ -92,24 +92,18 @@ public class DinoEquationFormula : MonoBehaviour {
 
 		//Function DF_BaseHP
 		public static double BaseHP(int level){
-			double calculatedStatus= 0;
-				// Linear in level. Level 10 gives 145.
-				calculatedStatus = 100 + 5 * (level - 1);
-			return calculatedStatus;
+			// Linear in level. Level 10 gives 145.
+			return 100 + 5 * (level - 1);
 		}
 
 		//Function DF_BaseAttack
 		public static double BaseAttack(int level){
-			double calculatedStatus= 0;
-				calculatedStatus = 20 + 3 * (level - 1);
-			return calculatedStatus;
+			return 20 + 3 * (level - 1);
 		}
 
 		//Function DF_BaseEnergy
 		public static double BaseEnergy(int level){
-			double calculatedStatus= 0;
-				calculatedStatus = 20 + 1 * (level - 1);
-			return calculatedStatus;
+			return 20 + 1 * (level - 1);
 		}
 
 		//Function DF_MaxExp
@@ -146,16 +140,12 @@ public class DinoEquationFormula : MonoBehaviour {
 
 		//Function Player Ability HP
 		public static double Ability(int level){
-			double value = 0;
-			value = CalculateStepGrowth(level , 5);
-			return value;
+			return CalculateStepGrowth(level , 5);
 		}
 
 		//Function Cost Upgrade HP
 		public static double CostUpgrade(int level){
-			double value = 0;
-			value = CalculateUpgradeCost(level);
-			return value;
+			return CalculateUpgradeCost(level);
 		}
 
 	}
@@ -165,16 +155,12 @@ public class DinoEquationFormula : MonoBehaviour {
 
 		//Function Player Ability Attack
 		public static double Ability(int level){
-			double value = 0;
-			value = CalculateStepGrowth(level , 2);
-			return value;
+			return CalculateStepGrowth(level , 2);
 		}
 
 		//Function Cost Upgrade Attack
 		public static double CostUpgrade(int level){
-			double value = 0;
-			value = CalculateUpgradeCost(level);
-			return value;
+			return CalculateUpgradeCost(level);
 		}
 
 	}
@@ -184,17 +170,13 @@ public class DinoEquationFormula : MonoBehaviour {
 
 		//Function Player Ability Energy
 		public static double Ability(int level){
-			double value = 0;
 			// Energy ability grows by 1 per level, with no tiers. Level 1 gives 0.
-			value = level - 1;
-			return value;
+			return level - 1;
 		}
 
 		//Function Cost Upgrade Energy
 		public static double CostUpgrade(int level){
-			double value = 0;
-			value = CalculateUpgradeCost(level);
-			return value;
+			return CalculateUpgradeCost(level);
 		}
 	}
 
