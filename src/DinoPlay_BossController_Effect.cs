@@ -38,8 +38,8 @@ public class DinoPlay_BossController_Effect : MonoBehaviour {
 		AudioSource.PlayClipAtPoint(explosionBase_sound, this.transform.position);
 		AudioSource.PlayClipAtPoint(explosion_sound, this.transform.position);
 
-		// Both skill effects are raised 0.7 units above the marker; the second one lives two
-		// seconds, the first one.
+		// Both skill effects are raised 0.7 units above the marker; the first one lives one second,
+		// the second one two seconds.
 		Destroy(Instantiate(skill_effect, effectSkillPos.transform.position+new Vector3(0,0.7f,0), effectSkillPos.transform.rotation),1f);
 		Destroy(Instantiate(skill_effect_2, effectSkillPos.transform.position+new Vector3(0,0.7f,0), effectSkillPos.transform.rotation),2f);
 	}
